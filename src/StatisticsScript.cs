@@ -135,7 +135,7 @@ public class StatisticsScript : MonoBehaviour
             collected = FunlandAmountCollected;
             total = FunlandAmountTotal;
         }
-        else if (collection == ItemScript.Collections.Minibear)
+        else if (collection == ItemScript.Collections.Minibears)
         {
             collected = MinibearAmountCollected;
             total = MinibearAmountTotal;
