@@ -74,15 +74,19 @@ public static class Host
         }
     }
 
-    /// <summary>An object by its path from a root ("GameCanvas/MACHINE"), inactive ones too.</summary>
+    /// <summary>
+    /// An object by its path from a root ("GameCanvas/MACHINE"), inactive ones too; a step "#N"
+    /// is the child at index N, for children that share a name.
+    /// </summary>
     public static GameObject Find(string path)
     {
-        string root = path.Split('/')[0];
-        foreach (GameObject go in Engine.Roots())
+        string[] steps = path.Split('/');
+        foreach (GameObject root in Engine.Roots())
         {
-            if (go.name != root) continue;
-            if (root == path) return go;
-            Transform found = go.transform.Find(path.Substring(root.Length + 1));
+            if (root.name != steps[0]) continue;
+            Transform found = root.transform;
+            for (int i = 1; i < steps.Length && found; i++)
+                found = steps[i].StartsWith("#") ? found.GetChild(int.Parse(steps[i].Substring(1))) : found.Find(steps[i]);
             if (found) return found.gameObject;
         }
         throw new ArgumentException("no such object: " + path);

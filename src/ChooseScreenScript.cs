@@ -75,7 +75,15 @@ public class ChooseScreenScript : MonoBehaviour
         }
 
 
-        LOCKEDSCREEN.SetActive(false);
+        // A missing "<machine>Locked" key means locked, but Funland, the first machine, is free.
+        Locked = ClawMachine != GAMEMANAGER.ClawMachines.Funland;
+        if (ES2.Exists(ClawMachine + "Locked"))
+        {
+            Locked = ES2.Load<bool>(ClawMachine + "Locked");
+        }
+
+        LOCKEDSCREEN.SetActive(Locked);
+        CostAmountText.text = MachineCosts[(int)ClawMachine].ToString();
 
         switch (ClawMachine)
         {
@@ -108,10 +116,17 @@ public class ChooseScreenScript : MonoBehaviour
     }
 
     /// <summary>
-    /// Unmatched machine values start nothing.
+    /// A locked machine opens the buy question instead; unmatched machine values start nothing.
     /// </summary>
     public void Pressed()
     {
+        if (Locked)
+        {
+            BuyClawMachineQuestionScript.gameObject.SetActive(true);
+            BuyClawMachineQuestionScript.SetQuestion(MachineCosts[(int)ClawMachine], ClawMachine);
+            return;
+        }
+
         switch (ClawMachine)
         {
             case (GAMEMANAGER.ClawMachines.Funland):

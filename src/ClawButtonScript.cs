@@ -28,18 +28,23 @@ public class ClawButtonScript : MonoBehaviour
     }
 
     /// <summary>
-    /// Always unlocks the display regardless of saved state.
+    /// A missing "<claw>Locked" key means locked, but BasicClaw, the claw owned from the start, is
+    /// free.
     /// </summary>
     public void CheckLock()
     {
-        LockScreen.SetActive(false);
-        Checkmark.transform.parent.gameObject.SetActive(true);
+        Locked = Claw != GAMEMANAGER.Claws.BasicClaw;
+        if (ES2.Exists(Claw + "Locked"))
+        {
+            Locked = ES2.Load<bool>(Claw + "Locked");
+        }
+
+        LockScreen.SetActive(Locked);
+        Checkmark.transform.parent.gameObject.SetActive(!Locked);
     }
 
     public void Press()
     {
-        // Locked is never set true in this class, so the buy path only runs if it is changed
-        // elsewhere.
         if (!Locked)
         {
             transform.parent.GetComponent<ClawStoreScript>().SelectClaw(transform.GetSiblingIndex());

@@ -44,6 +44,7 @@ public class GroupCollectionScript : MonoBehaviour {
 
 
     private void Awake() {
+        SetLists();
     }
 
     /// <summary>

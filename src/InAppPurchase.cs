@@ -44,6 +44,15 @@ public class InAppPurchase : MonoBehaviour, IStoreListener
     {
         var builder = ConfigurationBuilder.Instance(StandardPurchasingModule.Instance());
 
+        foreach (string product in new string[] { PRODUCT_1, PRODUCT_2, PRODUCT_3, PRODUCT_4, PRODUCT_5 })
+        {
+            builder.AddProduct(product, ProductType.Consumable, new IDs
+            {
+                { product, "GooglePlay" },
+                { product, "MacAppStore" }
+            });
+        }
+
         builder.AddProduct(PRODUCT_REMOVEADS, ProductType.NonConsumable, new IDs
         {
             { PRODUCT_REMOVEADS, "GooglePlay" },
@@ -108,6 +117,10 @@ public class InAppPurchase : MonoBehaviour, IStoreListener
         {
             AdvertisementScript.DisableAds();
             GAMEMANAGER.OpenBuyMenu(false);
+        }
+        else
+        {
+            HeartsReceived(GetAmountOfHearts(e.purchasedProduct.definition.id));
         }
 
         return PurchaseProcessingResult.Complete;
