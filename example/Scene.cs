@@ -137,7 +137,13 @@ public static class Scene
         Label("BoughtText", removeAds, "");
         Label("RestorePurchaseText", buyMenu, "");
         Label("MoreFunText", buyMenu, "");
-        for (int i = 0; i < 2; i++) Ui("ShopHeart", buyMenu.transform, typeof(Image), typeof(IAPHeart)).transform.localPosition = new Vector3(-50 + 100 * i, 0, 0);
+        for (int i = 0; i < 2; i++)
+        {
+            GameObject shopHeart = Ui("ShopHeart", buyMenu.transform, typeof(Image), typeof(IAPHeart));
+            shopHeart.transform.localPosition = new Vector3(-50 + 100 * i, 0, 0);
+            shopHeart.GetComponent<IAPHeart>().Distance = 100;
+            shopHeart.GetComponent<IAPHeart>().MoveSpeed = 2;
+        }
         Ui("Close", buyMenu.transform, typeof(CloseScreenButton));
 
         GameObject statisticsScreen = Ui("StatisticsScreen", screens.transform);
@@ -311,7 +317,9 @@ public static class Scene
         shop.GetComponent<InAppPurchases>().OrderInAppPurchases();
         languageList.GetComponent<LanguageList>().Setup();
         itemPool.GetComponent<ItemPool>().SetBonesItems();
+        itemPool.GetComponent<ItemPool>().SetItemsActive();
         itemPool.GetComponent<ItemPool>().SetPhysicsMaterialItems();
+        itemPool.GetComponent<ItemPool>().SetItemsActive();
         itemPool.GetComponent<ItemPool>().SetItemLists();
         language.FindAllTextObjects();
     }
