@@ -19,7 +19,7 @@ public static class Scene
         GameObject audioPool = New("AudioPool", manager.transform, typeof(ObjectPoolCreator));
         for (int i = 0; i < 5; i++) New("AudioSource", audioPool.transform, typeof(AudioSource)).SetActive(false);
 
-        GameObject camera = New("Main Camera", null, typeof(Camera), typeof(TouchParticles));
+        GameObject camera = New("MainCamera", null, typeof(Camera), typeof(TouchParticles));
         camera.tag = "MainCamera";
         camera.transform.localPosition = new Vector3(0, 0, -10);
         camera.GetComponent<TouchParticles>().ParticleSystem = New("TouchParticles", camera.transform, typeof(ParticleSystem)).GetComponent<ParticleSystem>();

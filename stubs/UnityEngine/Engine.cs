@@ -320,7 +320,7 @@ namespace UnityEngine
             for (Type type = source.GetType(); type != typeof(Component); type = type.BaseType)
                 foreach (FieldInfo field in type.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
                 {
-                    if ((field.Attributes & FieldAttributes.NotSerialized) != 0) continue;
+                    if (field.IsDefined(typeof(NonSerializedAttribute), false)) continue;
                     bool engineType = type.Assembly == typeof(Object).Assembly;
                     if (!engineType && !field.IsPublic && field.GetCustomAttribute<SerializeField>() == null) continue;
                     field.SetValue(copy, Remap(field.GetValue(source), map));

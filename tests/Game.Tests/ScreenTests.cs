@@ -114,7 +114,7 @@ public class ScreenTests : Play
 
         Input.Touch(300, 200);
         Frames(1);
-        ParticleSystem touch = Get<ParticleSystem>("Main Camera/TouchParticles");
+        ParticleSystem touch = Get<ParticleSystem>("MainCamera/TouchParticles");
         Assert.True(touch.isPlaying);
         Assert.Equal(new Vector3(3, 2, 80), touch.transform.position);
         Input.Release();
