@@ -364,7 +364,6 @@ namespace UnityEngine
         public static float fixedDeltaTime = 0.02f;
         public static float time => (float)now;
         public static float deltaTime => fixedDeltaTime * timeScale;
-        public static float realtimeSinceStartup => (float)realNow;
 
         internal static void Advance()
         {

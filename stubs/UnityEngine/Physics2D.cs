@@ -40,7 +40,6 @@ namespace UnityEngine
     public class Collider2D : Behaviour
     {
         public PhysicsMaterial2D sharedMaterial;
-        public bool isTrigger;
     }
 
     public class BoxCollider2D : Collider2D { }
