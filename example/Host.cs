@@ -166,7 +166,11 @@ public static class Host
             if (c is Graphic graphic && graphic.color != Color.white) text.Append(" color " + graphic.color);
             if (c is Text label) text.Append(" text \"" + label.text.Replace("\n", "\\n") + "\"" + (label.font ? " font " + label.font.name : ""));
             if (c is Image image && image.sprite) text.Append(" sprite " + image.sprite.name);
-            if (c is Gradient) text.Append(" gradient " + t.GetComponent<Graphic>().BuildMesh()[1].color + " to " + t.GetComponent<Graphic>().BuildMesh()[0].color);
+            if (c is Gradient)
+            {
+                var mesh = t.GetComponent<Graphic>().BuildMesh();
+                text.Append(" gradient " + mesh[1].color + " to " + mesh[0].color);
+            }
             if (c is Slider slider) text.Append(" value " + slider.value.ToString("0.###", CultureInfo.InvariantCulture));
             if (c is Button button && !button.interactable) text.Append(" not interactable");
             if (c is ParticleSystem particles) text.Append(" particles " + particles.particleCount + (particles.isPlaying ? " playing" : ""));

@@ -331,22 +331,21 @@ public static class Scene
         return go;
     }
 
-    static GameObject Ui(string name, Transform parent, params Type[] components)
-    {
-        var types = new Type[components.Length + 1];
-        types[0] = typeof(RectTransform);
-        components.CopyTo(types, 1);
-        return New(name, parent, types);
-    }
+    static GameObject Ui(string name, Transform parent, params Type[] components) => New(name, parent, With(typeof(RectTransform), components));
 
     static Text Label(string name, GameObject parent, string text, params Type[] more)
     {
-        var types = new Type[more.Length + 1];
-        types[0] = typeof(Text);
-        more.CopyTo(types, 1);
-        Text label = Ui(name, parent.transform, types).GetComponent<Text>();
+        Text label = Ui(name, parent.transform, With(typeof(Text), more)).GetComponent<Text>();
         label.text = text;
         return label;
+    }
+
+    static Type[] With(Type first, Type[] rest)
+    {
+        var types = new Type[rest.Length + 1];
+        types[0] = first;
+        rest.CopyTo(types, 1);
+        return types;
     }
 
     static AudioClip Clip(string name) => AudioClip.Create(name, 11025, 1, 44100, false);
