@@ -78,6 +78,8 @@ public static class Scene
             Label("Tutorial" + (i + 1) + "Text", tutorials[i], "");
         }
         Ui("Balloon", ui.transform, typeof(Image), typeof(BalloonFloatScript));
+        GameObject collectedBanner = Ui("CollectedBanner", ui.transform);
+        Label("CollectedText", collectedBanner, "");
         GameObject reporter = Ui("Reporter", ui.transform);
         reporter.SetActive(false);
 
@@ -152,6 +154,9 @@ public static class Scene
         Label("Amount", Label("Row", statisticsList, "").gameObject, "0");
         Transform funlandSlates = Ui("FunlandCollectionSlates", statisticsScreen.transform).transform;
         Transform minibearSlates = Ui("MinibearCollectionSlates", statisticsScreen.transform).transform;
+        Transform johntedSlate = Ui("johnted", funlandSlates).transform, minibearSlate = Ui("minibears", minibearSlates).transform;
+        for (int i = 1; i < 6; i++) Ui("johnted" + i, johntedSlate);
+        for (int i = 1; i < 36; i++) Ui("minibear" + i, minibearSlate);
         Ui("Close", statisticsScreen.transform, typeof(CloseScreenButton));
 
         GameObject settingsScreen = Ui("SettingsScreen", screens.transform);
@@ -238,6 +243,7 @@ public static class Scene
         manager.GetComponent<CreditScript>().HeartsAmountText = heartsText;
         manager.GetComponent<StatisticsScript>().FunlandCollectionSlates = funlandSlates;
         manager.GetComponent<StatisticsScript>().MinibearCollectionSlates = minibearSlates;
+        manager.GetComponent<StatisticsScript>().CollectionCompletedText = (RectTransform)collectedBanner.transform;
         SettingsScript settings = manager.GetComponent<SettingsScript>();
         settings.MusicButton = settingButtons[0];
         settings.SoundButton = settingButtons[1];

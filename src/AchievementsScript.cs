@@ -364,6 +364,7 @@ public class AchievementsScript : MonoBehaviour
                                 ES2.Save(true, "CgkInZTQ-IIBEAIQEg");
                                 Social.ReportProgress("CgkInZTQ-IIBEAIQEg", 100.0f, delegate (bool success) { });
                                 achievementsdone[13] = true;
+                                CheckIfAllTrophies();
                             }
                         }
                     }

@@ -49,8 +49,8 @@ public class Gradient : BaseMeshEffect {
         for (int i = 0; i < count; i++) {
             UIVertex uiVertex = vertexList[i];
             // Example: a vertex at y 5 between a bottom of 0 and a top of 10 gets the color
-            // halfway. If all vertices share one y, height is 0 and the factor isn't a number.
-            uiVertex.color = Color32.Lerp(bottomColor, topColor, (uiVertex.position.y - bottomY) / height);
+            // halfway. If all vertices share one y, height is 0 and they all get the bottom color.
+            uiVertex.color = Color32.Lerp(bottomColor, topColor, height > 0 ? (uiVertex.position.y - bottomY) / height : 0);
             vertexList[i] = uiVertex;
         }
     }

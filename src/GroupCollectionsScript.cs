@@ -106,7 +106,7 @@ public class GroupCollectionsScript : MonoBehaviour
 
     /// <summary>
     /// Shows the five items of the caught item's collection; a first catch of this item gets an
-    /// animated check mark, repeats get it at once.
+    /// animated check mark, repeats and the other caught items get it at once.
     /// </summary>
     void SetPanelImages(GameObject item)
     {
@@ -125,7 +125,7 @@ public class GroupCollectionsScript : MonoBehaviour
 
                     if (amount > 0)
                     {
-                        if (amount > 1)
+                        if (amount > 1 || collectionlist[i].name != item.name)
                         {
                             transform.GetChild(i).GetChild(0).GetChild(0).gameObject.SetActive(true);
                         }
@@ -145,6 +145,12 @@ public class GroupCollectionsScript : MonoBehaviour
             // The item is consumed here, so the caller must not use it after it reaches the queue.
             CollectedList.Remove(item);
             Destroy(item);
+        }
+        else
+        {
+            // An item destroyed while queued (a refill) is skipped, so the chain goes on.
+            CollectedList.Remove(item);
+            CheckIfItemsCollectedToShow();
         }
     }
 

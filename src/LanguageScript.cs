@@ -401,7 +401,7 @@ public class LanguageScript : MonoBehaviour
                 break;
             case SystemLanguage.Japanese:
             {
-                ChooseText.text = "コレクションは完了しました。";
+                ChooseText.text = "あなたのマシンを選択してください！";
                 ChooseText.font = Japanese;
                 StatisticsText.text = "統計";
                 StatisticsText.font = Japanese;

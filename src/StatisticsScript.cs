@@ -93,7 +93,15 @@ public class StatisticsScript : MonoBehaviour
 
     public void AddAmountOfCatches(string name, ItemScript.Collections collection)
     {
-        // The collection argument is not used; only the per-name key and the total change.
+        // A first catch raises the collected count of its collection shown by ShowCollected.
+        if (GetAmountOfCatches(name) == 0)
+        {
+            if (collection == ItemScript.Collections.Funland)
+                FunlandAmountCollected++;
+            else if (collection == ItemScript.Collections.Minibears)
+                MinibearAmountCollected++;
+        }
+
         ES2.Save(GetAmountOfCatches(name) + 1, name + "AmountOfCatches");
         AddTotalAmountOfCatches();
     }

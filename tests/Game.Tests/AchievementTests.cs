@@ -49,5 +49,21 @@ public class AchievementTests : Play
         Assert.True(ES2.Exists("CgkInZTQ-IIBEAIQDA"));
         Assert.Equal(9, Saved("AmountOfTrophiesCollected"));
         Assert.False(ES2.Exists("CgkInZTQ-IIBEAIQGw"));
+
+        // The other trophies, the 20 collections last: its top tier runs the all-trophies check.
+        ES2.Save(4, "ClawAmount");
+        Click("GAMEMANAGER", "CheckClawAmountAchievement");
+        Click("GAMEMANAGER", "CompletedNewMachine");
+        for (int i = 1; i < 36; i++) ES2.Save(1, "minibear" + i + "AmountOfCatches");
+        Click("GAMEMANAGER", "CheckMinibearCompletion");
+        ES2.Save(20, "FullCollectionsAmount");
+        Click("GAMEMANAGER", "CheckFullCollections");
+        Frames(80);
+        Assert.False(ES2.Exists("CgkInZTQ-IIBEAIQGw"));
+        ES2.Save(20, "CollectionsAmount");
+        Click("GAMEMANAGER", "CheckCollections");
+        Frames(40);
+        Assert.True(ES2.Exists("CgkInZTQ-IIBEAIQGw"));
+        Assert.Equal(24, Saved("AmountOfTrophiesCollected"));
     }
 }

@@ -32,7 +32,7 @@ public class CatchTests : Play
     }
 
     [Fact]
-    public void ARepeatCatchShowsItsCheckMarkAtOnce()
+    public void ARepeatCatchAndTheOtherCaughtItemsShowTheirCheckMarksAtOnce()
     {
         StartFunland();
         Catch("GameCanvas/MACHINE/Funland/johnted1");
@@ -41,6 +41,22 @@ public class CatchTests : Play
         Catch("GameCanvas/MACHINE/Funland/johnted1");
         Assert.True(Find(Panel + "/#0/Check/Checkmark").activeSelf);
         Assert.Equal(new Vector3(1, 1, 1), Find(Panel + "/#0/Check/Checkmark").transform.localScale);
+
+        // johnted3's mark, hidden by the johnted1 display, shows with johnted2 queued before it.
+        Catch("GameCanvas/MACHINE/Funland/johnted2");
+        Catch("GameCanvas/MACHINE/Funland/johnted3");
+        Frames(500);
+        Assert.True(Find(Panel + "/#2/Check/Checkmark").activeSelf);
+
+        // A refill destroys an item still waiting in the queue; later catches are shown all the same.
+        Frames(500);
+        Catch("GameCanvas/MACHINE/Funland/johnted4");
+        Catch("GameCanvas/MACHINE/Funland/johnted5");
+        Click("GameCanvas/MACHINE", "PrepareMachine");
+        Frames(500);
+        Catch("GameCanvas/MACHINE/Funland/johnted1");
+        Frames(70);
+        Assert.Equal(100, ((RectTransform)Find(Panel).transform).sizeDelta.x);
     }
 
     [Fact]

@@ -18,6 +18,11 @@ public class ScreenTests : Play
         var figures = new List<string>();
         foreach (Transform row in Find("ScreenCanvas/StatisticsScreen/StatisticsList").transform) figures.Add(row.GetChild(0).GetComponent<Text>().text);
         Assert.Equal(new[] { "1", "125", "2", "1", "0", "1", "1" }, figures);
+
+        Click("GAMEMANAGER", "ShowCollected", "Funland");
+        Assert.Equal("1/5", TextOf("GameCanvas/UI/CollectedBanner/CollectedText"));
+        Click("GAMEMANAGER", "ShowCollected", "Minibears");
+        Assert.Equal("1/35", TextOf("GameCanvas/UI/CollectedBanner/CollectedText"));
     }
 
     [Fact]
@@ -62,6 +67,7 @@ public class ScreenTests : Play
         Assert.Equal("Geometric", Get<Text>("ScreenCanvas/HeartScreen/HeartLevelText").font.name);
 
         Click("ScreenCanvas/LanguageScreen/LanguageList/#6", "Choose");
+        Assert.Equal("あなたのマシンを選択してください！", TextOf("MenuCanvas/ChooseScreen/ChooseText"));
         Assert.Equal("Japanese", Get<Text>("ScreenCanvas/HeartScreen/HeartLevelText").font.name);
         Assert.Equal("Japanese", Get<Text>("ScreenCanvas/AchievementScreen/AchievementsList/#23").font.name);
         Assert.Equal("Japanese", ES2.Load<string>("Language"));
