@@ -94,7 +94,8 @@ public class StatisticsScript : MonoBehaviour
     public void AddAmountOfCatches(string name, ItemScript.Collections collection)
     {
         // A first catch raises the collected count of its collection shown by ShowCollected.
-        if (GetAmountOfCatches(name) == 0)
+        int amount = GetAmountOfCatches(name);
+        if (amount == 0)
         {
             if (collection == ItemScript.Collections.Funland)
                 FunlandAmountCollected++;
@@ -102,7 +103,7 @@ public class StatisticsScript : MonoBehaviour
                 MinibearAmountCollected++;
         }
 
-        ES2.Save(GetAmountOfCatches(name) + 1, name + "AmountOfCatches");
+        ES2.Save(amount + 1, name + "AmountOfCatches");
         AddTotalAmountOfCatches();
     }
 
