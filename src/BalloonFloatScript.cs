@@ -43,7 +43,7 @@ public class BalloonFloatScript : MonoBehaviour
     void FixedUpdate()
     {
         // The speed that it moves is dependent on how much it's moved and the Speed variable. This creates the slowdown
-        float UsableSpeed = Speed / ((1f * SlowDownMp) + (((Vector2.Distance(StartPosition, transform.position) + 1f) * (Vector2.Distance(StartPosition, transform.position) + 1f))) * (Vector2.Distance(StartPosition, transform.position) + 1f));
+        float UsableSpeed = Speed / (SlowDownMp + (((Vector2.Distance(StartPosition, transform.position) + 1f) * (Vector2.Distance(StartPosition, transform.position) + 1f))) * (Vector2.Distance(StartPosition, transform.position) + 1f));
 
         if (GoingUp)
         {

@@ -29,7 +29,7 @@ public class ChooseMenu : MonoBehaviour
             }
             else
             {
-                GameObject button = (GameObject)Instantiate(transform.GetChild(0).gameObject, transform);
+                GameObject button = Instantiate(transform.GetChild(0).gameObject, transform);
                 button.transform.GetChild(0).GetComponent<UnityEngine.UI.Text>().text = machine.ToString();
                 button.name = machine.ToString();
             }

@@ -58,7 +58,7 @@ public class ClawStoreScript : MonoBehaviour
             GameObject instance = transform.GetChild(0).gameObject;
             if(i != 0)
             {
-                instance = (GameObject)Instantiate(transform.GetChild(0).gameObject, transform);
+                instance = Instantiate(transform.GetChild(0).gameObject, transform);
             }
         }
                 

@@ -188,7 +188,7 @@ public class HeartScript : MonoBehaviour
     void SetLevelSlider()
     {
         // The value is negative, so the slider range must run from -1 to 0.
-        LevelSlider.value = -((float)HeartsLeft / (GetMaxAmountOfHeartsLeft(Level) * 1f));
+        LevelSlider.value = -((float)HeartsLeft / GetMaxAmountOfHeartsLeft(Level));
         HeartsLeftText.text = HeartsLeft.ToString();
     }
 
