@@ -55,10 +55,9 @@ public class ClawStoreScript : MonoBehaviour
 
         for(int i = 0; i<amountClaws; i++)
         {
-            GameObject instance = transform.GetChild(0).gameObject;
             if(i != 0)
             {
-                instance = Instantiate(transform.GetChild(0).gameObject, transform);
+                Instantiate(transform.GetChild(0).gameObject, transform);
             }
         }
                 

@@ -232,8 +232,7 @@ public class GAMEMANAGER : MonoBehaviour  {
     /// Claws enum order.
     /// </summary>
     public GameObject GetClaw() {
-        GameObject newClaw = ClawPool.GetChild((int)Claw).gameObject;
-        return newClaw;
+        return ClawPool.GetChild((int)Claw).gameObject;
     }
 
     /// <summary>

@@ -29,7 +29,7 @@ public class GroupCollectionItemScript : MonoBehaviour {
     /// before starting it again, so no two pulses ever run at once.
     /// </summary>
     IEnumerator ShowingAvailable() {
-        transform.GetChild(0).localScale = new Vector3(1, 1, 1); ;
+        transform.GetChild(0).localScale = new Vector3(1, 1, 1);
         bool increasing = true;
         while (true) {
             if (increasing) {

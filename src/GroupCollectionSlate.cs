@@ -22,7 +22,7 @@ public class GroupCollectionSlate : MonoBehaviour {
     }
 
     void CreateNewSlates() {
-        GameObject newHolder = Instantiate(transform.Find("itemholders").GetChild(0).gameObject, transform.Find("itemholders"));
+        Instantiate(transform.Find("itemholders").GetChild(0).gameObject, transform.Find("itemholders"));
     }
 
     public void OrderChildren() {

@@ -57,11 +57,9 @@ public class GroupCollectionSlates : MonoBehaviour
     /// </summary>
     void CreateNewSlates(int i)
     {
-        // This assignment is immediately replaced by the clone below.
-        GameObject newslate = transform.GetChild(0).gameObject;
         // Cloning the already filled template carries over its hidden present slot and any layout,
         // so only sprites, title and name need changing.
-        newslate = Instantiate(transform.GetChild(0).gameObject, transform);
+        GameObject newslate = Instantiate(transform.GetChild(0).gameObject, transform);
 
         for (int j = 1; j < 6; j++)
         {

@@ -325,7 +325,6 @@ public class GroupCollectionsScript : MonoBehaviour
 
     public void OrderChildren()
     {
-        RectTransform rectTransform = GetComponent<RectTransform>();
         RectTransform childRectTransform = transform.GetChild(0).GetComponent<RectTransform>();
 
         for (int i = 0; i < transform.childCount; i++)
