@@ -16,26 +16,26 @@ public class GroupCollectionSlate : MonoBehaviour {
             DestroyImmediate(transform.Find("itemholders").GetChild(i).gameObject);
         }
         //New holders
-        for (int i = 1; i < 6; i++) { CreateNewSlates(); }
+        for (int i = 1; i < 6; i++) { CreateNewHolder(); }
         //Changing properties of new instantiated
         OrderChildren();
     }
 
-    void CreateNewSlates() {
+    void CreateNewHolder() {
         Instantiate(transform.Find("itemholders").GetChild(0).gameObject, transform.Find("itemholders"));
     }
 
     public void OrderChildren() {
         float width = GetComponent<RectTransform>().rect.width;
         // Example: a width of 300 with SpaceBetweenX 10 gives 300 / 13, about 23.1 per column.
-        float width2 = width / (3 + SpaceBetweenX);
+        float columnWidth = width / (3 + SpaceBetweenX);
         for (int i = 0; i < transform.Find("itemholders").childCount; i++) {
             // The first three holders form the top row and the rest start a second row, one column
             // step lower, shifted by SpaceBetweenY.
             if (i < 3) {
-                transform.Find("itemholders").GetChild(i).localPosition = new Vector3(width2 * i, 0, 0);
+                transform.Find("itemholders").GetChild(i).localPosition = new Vector3(columnWidth * i, 0, 0);
             } else {
-                transform.Find("itemholders").GetChild(i).localPosition = new Vector3(width2 * (i - 3), -width2 + SpaceBetweenY, 0);
+                transform.Find("itemholders").GetChild(i).localPosition = new Vector3(columnWidth * (i - 3), -columnWidth + SpaceBetweenY, 0);
             }
             transform.Find("itemholders").GetChild(i).gameObject.name = "holder";
         }

@@ -133,20 +133,20 @@ public class InAppPurchase : MonoBehaviour, IStoreListener
 
     int GetAmountOfHearts(string product)
     {
-        int amountOfCoins = 0;
+        int amountOfHearts = 0;
 
         if (product == PRODUCT_1)
-            amountOfCoins = 125;
+            amountOfHearts = 125;
         else if (product == PRODUCT_2)
-            amountOfCoins = 550;
+            amountOfHearts = 550;
         else if (product == PRODUCT_3)
-            amountOfCoins = 4000;
+            amountOfHearts = 4000;
         else if (product == PRODUCT_4)
-            amountOfCoins = 10000;
+            amountOfHearts = 10000;
         else if (product == PRODUCT_5)
-            amountOfCoins = 25000;
+            amountOfHearts = 25000;
 
-        return amountOfCoins;
+        return amountOfHearts;
     }
 
     public void HeartsReceived(int amount)

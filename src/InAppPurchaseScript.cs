@@ -14,7 +14,7 @@ public class InAppPurchaseScript : MonoBehaviour
 
     public InAppPurchases InAppPurchase;
 
-    int amountofcoins;
+    int amountofhearts;
 
     float BasicPrice = 1000;
 
@@ -37,7 +37,7 @@ public class InAppPurchaseScript : MonoBehaviour
 
         if (InAppPurchase == InAppPurchases.Option5)
         {
-            amountofcoins = 25000;
+            amountofhearts = 25000;
 
             BasicPrice = 99.99f;
 
@@ -49,7 +49,7 @@ public class InAppPurchaseScript : MonoBehaviour
         }
         else if (InAppPurchase == InAppPurchases.Option4)
         {
-            amountofcoins = 10000;
+            amountofhearts = 10000;
 
             BasicPrice = 45.99f;
 
@@ -59,7 +59,7 @@ public class InAppPurchaseScript : MonoBehaviour
         }
         else if (InAppPurchase == InAppPurchases.Option3)
         {
-            amountofcoins = 4000;
+            amountofhearts = 4000;
 
             BasicPrice = 21.99f;
 
@@ -69,7 +69,7 @@ public class InAppPurchaseScript : MonoBehaviour
         }
         else if (InAppPurchase == InAppPurchases.Option2)
         {
-            amountofcoins = 550;
+            amountofhearts = 550;
 
             BasicPrice = 3.99f;
 
@@ -79,7 +79,7 @@ public class InAppPurchaseScript : MonoBehaviour
         }
         else if (InAppPurchase == InAppPurchases.Option1)
         {
-            amountofcoins = 125;
+            amountofhearts = 125;
 
             BasicPrice = 0.99f;
 
@@ -107,7 +107,7 @@ public class InAppPurchaseScript : MonoBehaviour
     {
         transform.GetChild(0).Find("price").GetChild(0).GetComponent<Text>().text = "$ " + BasicPrice.ToString("n2");
 
-        transform.GetChild(0).Find("heartamount").GetChild(0).GetComponent<Text>().text = amountofcoins.ToString() + "\nhearts";
+        transform.GetChild(0).Find("heartamount").GetChild(0).GetComponent<Text>().text = amountofhearts.ToString() + "\nhearts";
 
         Button b = GetComponent<Button>();
         b.onClick.RemoveAllListeners();

@@ -86,13 +86,13 @@ public class StatisticsList : MonoBehaviour
         // removed.
         for (var i = transform.childCount - 1; i > 0; i--)
             DestroyImmediate(transform.GetChild(i).gameObject);
-        var heart = transform.GetChild(0).gameObject;
+        var row = transform.GetChild(0).gameObject;
         for (var i = 0; i < statsname.Length; i++)
         {
             if (i != 0)
-                heart = Instantiate(transform.GetChild(0).gameObject, transform);
-            heart.GetComponent<Text>().text = statsname[i];
-            heart.name = statsname[i].Replace(" ", string.Empty) + "StatText";
+                row = Instantiate(transform.GetChild(0).gameObject, transform);
+            row.GetComponent<Text>().text = statsname[i];
+            row.name = statsname[i].Replace(" ", string.Empty) + "StatText";
         }
 
         OrderChildren();
